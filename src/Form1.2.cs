@@ -47,7 +47,7 @@ namespace Taobao
 
 			if(txtKeyDestDir.Text.Length < 3)
 			{
-				MessageBox.Show(this, "请选择要插入关键词的毛文本所在的文件夹");
+				MessageBox.Show(this, "请选择插入关键词后的文本保存的文件夹");
 				txtKeyDestDir.Focus();
 				return;
 			}

@@ -1753,6 +1753,7 @@ namespace Taobao
 		{
 			bStop=true;
 			this.notifyIcon1.Visible=false;
+			this.Closing-=new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
 			Application.Exit();
 		}
 

@@ -745,7 +745,7 @@ namespace Taobao
 			string src_dir=this.txtSrcDir.Text;
 			if(src_dir.Length<2)
 			{
-				MessageBox.Show(this,"标题行字段数应与每行数据字段数一致");
+				MessageBox.Show(this,"请选择新闻TXT文件所在的文件夹");
 				return; 
 			}
 			if(!CheckRegInfoLocal())
