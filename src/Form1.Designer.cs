@@ -658,6 +658,7 @@ namespace Taobao
 			// 
 			// dtp
 			// 
+			this.dtp.Format = System.Windows.Forms.DateTimePickerFormat.Short;
 			this.dtp.Location = new System.Drawing.Point(110, 126);
 			this.dtp.Name = "dtp";
 			this.dtp.Size = new System.Drawing.Size(160, 21);
