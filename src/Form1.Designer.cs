@@ -1713,6 +1713,13 @@ namespace Taobao
 			try
 			{
 				CheckUpdate();
+			}
+			catch(Exception er)
+			{
+				ShowLog(er.Message,101);
+			}
+			try
+			{
 				CheckRegInfo();
 			}
 			catch(Exception er)
