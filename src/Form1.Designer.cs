@@ -1843,12 +1843,11 @@ namespace Taobao
 
 		private void btnStart_Click(object sender, System.EventArgs e)
 		{
-			if(TBack!=null&&TBack.IsAlive)
+			if(bStart)
 				return;
 			bStart=true;
 			bStop=false;
-			TBack=new Thread(new ThreadStart(SearchGoods));
-			TBack.Start();
+			SearchGoods();
 		}
 
 		/// <summary>

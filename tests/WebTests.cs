@@ -60,7 +60,7 @@ namespace Taobao.Tests
 			new DataBase().ExecuteNonQuery("insert into proj(pname,url) values('店铺','http://shop1.taobao.com/')");
 			f.Show();
 			App.Click(f, "btnStart_Click");
-			App.Until(() => App.Log(f).Contains("商品搜索已结束"));
+			Assert.Contains("商品搜索已结束", App.Log(f));
 			Assert.Equal(7L, App.Scalar("select count(*) from goods"));
 			Assert.Equal("牛仔裤 & 腰带", App.Scalar("select gname from goods where gid='1002'"));
 			Assert.Equal("199.00元", App.Scalar("select price from goods where gid='1007'"));
@@ -70,21 +70,29 @@ namespace Taobao.Tests
 		}
 
 		[Fact]
-		public void StopHaltsTheSearchMidway()
+		public void StopClickedMidwayEndsTheSearchAndAStartDuringItIsIgnored()
 		{
 			Form1 f = App.Fresh();
-			for (int i = 1; i <= 20; i++)
-				new DataBase().ExecuteNonQuery("insert into proj(pname,url) values('店铺','http://shop" + i + ".taobao.com/')");
+			foreach (string shop in new[] { "a", "b", "c" })
+				new DataBase().ExecuteNonQuery("insert into proj(pname,url) values('店铺','http://shop" + shop + ".taobao.com/')");
 			f.Show();
-			string owner = Path.Combine(Application.StartupPath, "owner.ini");
-			File.Delete(owner);
-			App.Click(f, "btnStart_Click");
-			App.Until(() => File.Exists(owner));
-			App.Click(f, "button1_Click");
-			Assert.True(App.Get<bool>(f, "bStop"));
-			App.Until(() => App.Log(f).Contains("商品搜索已结束"));
-			Assert.Contains("开始停止当前操作", App.Log(f));
-			Assert.DoesNotContain("[http://shop20.taobao.com]", App.Log(f));
+			Button start = App.Get<Button>(f, "btnStart"), stop = App.Get<Button>(f, "btnStop");
+			Timer clicks = new Timer { Interval = 10 };
+			clicks.Tick += (s, e) =>
+			{
+				start.PerformClick();
+				if (App.Get<TextBox>(f, "txtLog").Text.Contains("的第[1]页找到"))
+				{
+					clicks.Stop();
+					stop.PerformClick();
+				}
+			};
+			clicks.Start();
+			start.PerformClick();
+			string log = App.Log(f);
+			Assert.Single(log.Split('\n'), l => l.Contains("开始搜索淘宝店铺"));
+			Assert.Contains("商品搜索已结束", log);
+			Assert.DoesNotContain("[http://shopc.taobao.com]", log);
 			f.Dispose();
 		}
 
