@@ -1848,6 +1848,9 @@ namespace Taobao
 			bStart=true;
 			bStop=false;
 			SearchGoods();
+			//搜索中关闭窗口时,Mono的DoEvents会吞掉退出消息
+			if(this.IsDisposed)
+				Environment.Exit(0);
 		}
 
 		/// <summary>
