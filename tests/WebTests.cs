@@ -69,14 +69,17 @@ namespace Taobao.Tests
 			f.Dispose();
 		}
 
-		[Fact]
-		public void StopClickedMidwayEndsTheSearchAndAStartDuringItIsIgnored()
+		[Theory]
+		[InlineData("btnStop")]
+		[InlineData("miStop")]
+		[InlineData("menuItem8")]
+		public void StopClickedMidwayEndsTheSearchAndAStartDuringItIsIgnored(string stop)
 		{
 			Form1 f = App.Fresh();
 			foreach (string shop in new[] { "a", "b", "c" })
 				new DataBase().ExecuteNonQuery("insert into proj(pname,url) values('店铺','http://shop" + shop + ".taobao.com/')");
 			f.Show();
-			Button start = App.Get<Button>(f, "btnStart"), stop = App.Get<Button>(f, "btnStop");
+			Button start = App.Get<Button>(f, "btnStart");
 			Timer clicks = new Timer { Interval = 10 };
 			clicks.Tick += (s, e) =>
 			{
@@ -84,7 +87,7 @@ namespace Taobao.Tests
 				if (App.Get<TextBox>(f, "txtLog").Text.Contains("的第[1]页找到"))
 				{
 					clicks.Stop();
-					stop.PerformClick();
+					App.Call(App.Get<object>(f, stop), "PerformClick");
 				}
 			};
 			clicks.Start();
