@@ -80,17 +80,21 @@ namespace Taobao.Tests
 				new DataBase().ExecuteNonQuery("insert into proj(pname,url) values('店铺','http://shop" + shop + ".taobao.com/')");
 			f.Show();
 			Button start = App.Get<Button>(f, "btnStart");
-			Timer clicks = new Timer { Interval = 10 };
-			clicks.Tick += (s, e) =>
+			TextBox txtLog = App.Get<TextBox>(f, "txtLog");
+			bool stopped = false, starting = false;
+			txtLog.TextChanged += (s, e) =>
 			{
+				if (stopped || starting)
+					return;
+				starting = true;
 				start.PerformClick();
-				if (App.Get<TextBox>(f, "txtLog").Text.Contains("的第[1]页找到"))
+				starting = false;
+				if (txtLog.Text.Contains("的第[1]页找到"))
 				{
-					clicks.Stop();
+					stopped = true;
 					App.Call(App.Get<object>(f, stop), "PerformClick");
 				}
 			};
-			clicks.Start();
 			start.PerformClick();
 			string log = App.Log(f);
 			Assert.Single(log.Split('\n'), l => l.Contains("开始搜索淘宝店铺"));
