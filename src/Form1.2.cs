@@ -24,7 +24,8 @@ namespace Taobao
 		/// <summary>
 		/// Each of the three path boxes must hold at least three characters. It then runs InsertKey
 		/// doCnt times with the same folders. Because InsertKey deletes every source file it
-		/// writes, a later pass only finds files still left in srcdir.
+		/// writes, unless the output took its place, a later pass only finds files still left in
+		/// srcdir.
 		/// </summary>
 		private void StartInsertKey(string ext)
 		{
@@ -98,6 +99,7 @@ namespace Taobao
 			// keyCnt is the live size of the pool. Entries at or beyond it have been used and are
 			// not picked again within this call.
 			int keyCnt = keys.Length;
+			Random rd = new Random((int)DateTime.Now.Ticks);
 
 			// The combo text chooses the encoding. Anything other than Default, ASCII or Unicode,
 			// blank included, falls back to UTF-8.
@@ -157,7 +159,6 @@ namespace Taobao
 						// 0, keytext gets a and the pool becomes [c,b].
 						if(keyCnt > 0)
 						{
-							Random rd = new Random((int)DateTime.Now.Ticks);
 							int ind1 = rd.Next(0,keyCnt);
 							keytext[i] = keys[ind1];
 							keys[ind1] = keys[keyCnt - 1];
@@ -224,7 +225,7 @@ namespace Taobao
 					// Walks the spaces in order and replaces each target ordinal with the
 					// character index just after that space, so each keyword lands right after a
 					// space.
-					while(indt > 0 && tmpc < cnt51)
+					while(indt >= 0 && tmpc < cnt51)
 					{
 						Application.DoEvents();
 						Thread.Sleep(0);
@@ -248,12 +249,15 @@ namespace Taobao
 
 					// The output keeps the base name, swaps in ext and uses the destination
 					// encoding. The extension filter above ensures the name contains a dot.
-					StreamWriter sw = new StreamWriter(destdir+"\\"+file.Name.Substring(0, file.Name.LastIndexOf("."))+ext,false,encDest);
+					string destfile = destdir+"\\"+file.Name.Substring(0, file.Name.LastIndexOf("."))+ext;
+					StreamWriter sw = new StreamWriter(destfile,false,encDest);
 					sw.Write(srctext);
 					sw.Close();
 					// The source is deleted only after the write has finished, so a later pass
-					// does not pick the file up again.
-					File.Delete(filename);
+					// does not pick the file up again. When the output was written over the
+					// source itself (same folder and extension), it is kept.
+					if(!new FileInfo(destfile).FullName.Equals(filename, StringComparison.OrdinalIgnoreCase))
+						File.Delete(filename);
 				}
 			}
 			ShowLog("所有文件处理完成...",1);

@@ -127,15 +127,20 @@ namespace Taobao
                 return;
             }
             string str1 = txtCodeSrc.Text.Trim();
-            // The text is sent as form field q with spaces written as %20, and all other
-            // characters go as they are.
-            string para1 = "q=" + str1.Replace(" ", "%20");
+            // The text is sent as form field q, escaped as form data, so spaces go as %20 and
+            // characters such as & + % = stay part of the text.
+            string para1 = "q=" + Uri.EscapeDataString(str1);
             string src1 = Post("http://translate.google.cn/translate_a/t?client=t&hl=en&sl=en&tl=ja&ie=UTF-8&oe=UTF-8&multires=1&oc=2&otf=1&rom=1&ssel=0&tsel=0&pc=1", para1);
             // The reply is cut at the first "]]," and the text after each '["' up to the next
             // quote is appended in order. For a reply starting [["A","B"]], the cut leaves
             // [["A","B", the first '["' is found at index 1, "A" is kept, and no further '["'
             // follows, so the result is "A".
             int index1 = src1.IndexOf("]],");
+            if (index1 < 0)
+            {
+                ShowLog("翻译出错,返回的数据格式不正确", 1);
+                return;
+            }
             src1 = src1.Substring(0, index1);
             int index2 = src1.IndexOf("[\"");
             str1 = "";
@@ -167,9 +172,14 @@ namespace Taobao
             // translated text then goes through the per-line ChangeCode pass instead of straight
             // into txtCodeDest.
             string str1 = txtCodeSrc.Text.Trim();
-            string para1 = "q=" + str1.Replace(" ", "%20");
+            string para1 = "q=" + Uri.EscapeDataString(str1);
             string src1 = Post("http://translate.google.cn/translate_a/t?client=t&hl=en&sl=en&tl=ja&ie=UTF-8&oe=UTF-8&multires=1&oc=2&otf=1&rom=1&ssel=0&tsel=0&pc=1", para1);
             int index1 = src1.IndexOf("]],");
+            if (index1 < 0)
+            {
+                ShowLog("翻译出错,返回的数据格式不正确", 1);
+                return;
+            }
             src1 = src1.Substring(0, index1);
             int index2 = src1.IndexOf("[\"");
             str1 = "";
@@ -243,12 +253,12 @@ namespace Taobao
         private void LoadNewsCnt()
         {
             // Any failure is swallowed and leaves nNewsCnt unchanged. This covers a missing file,
-            // an empty file (where ReadLine returns null), text that doesn't parse as a number,
-            // and a number outside the control's range.
+            // an empty file (read as an empty line), text that doesn't parse as a number, and a
+            // number outside the control's range.
             try
             {
                 StreamReader f1 = new StreamReader(Application.StartupPath + "\\news.ini", Encoding.UTF8);
-                string strValue = f1.ReadLine().Trim();
+                string strValue = (f1.ReadLine() ?? "").Trim();
                 f1.Close();
                 try
                 {
@@ -540,8 +550,14 @@ namespace Taobao
             con.Open();
             OleDbDataAdapter ada = new OleDbDataAdapter(cmd);
             DataSet ds = new DataSet();
-            ada.Fill(ds);
-            con.Close();
+            try
+            {
+                ada.Fill(ds, dataMember);
+            }
+            finally
+            {
+                con.Close();
+            }
             return ds;
         }
         public void Close()
@@ -597,8 +613,14 @@ namespace Taobao
             con.Open();
             OleDbDataAdapter ada = new OleDbDataAdapter(cmd);
             DataSet ds = new DataSet();
-            ada.Fill(ds);
-            con.Close();
+            try
+            {
+                ada.Fill(ds);
+            }
+            finally
+            {
+                con.Close();
+            }
             return ds;
         }
         public object ExecuteCmdScalar(OleDbCommand cmd)
@@ -607,8 +629,15 @@ namespace Taobao
             con.Open();
             // ExecuteScalar gives the first column of the first row, or null when there are no
             // rows.
-            object ret = cmd.ExecuteScalar();
-            con.Close();
+            object ret;
+            try
+            {
+                ret = cmd.ExecuteScalar();
+            }
+            finally
+            {
+                con.Close();
+            }
             return ret;
         }
         /// <summary>
@@ -664,8 +693,14 @@ namespace Taobao
             OleDbConnection con = new OleDbConnection(strConn);
             OleDbCommand cmd = new OleDbCommand(strOleDb, con);
             con.Open();
-            cmd.ExecuteNonQuery();
-            con.Close();
+            try
+            {
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                con.Close();
+            }
             return 0;
         }
 
@@ -726,8 +761,14 @@ namespace Taobao
             // fills a single DataSet.
             OleDbDataAdapter ada = new OleDbDataAdapter(strOleDb, con);
             DataSet ds = new DataSet();
-            ada.Fill(ds);
-            con.Close();
+            try
+            {
+                ada.Fill(ds);
+            }
+            finally
+            {
+                con.Close();
+            }
             return ds;
         }
     }

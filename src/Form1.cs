@@ -322,6 +322,7 @@ namespace Taobao
 				}catch(Exception)
 				{}
 			}
+			runs.Close();
 		}
 
 		private void lnHelp_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
@@ -483,18 +484,23 @@ namespace Taobao
 			int iq=ret_txt.IndexOf("hCard fn");
 
 			string owner="";
-			if(iq>0)	//集市店铺取得店主信息
-			{
+			try{
+				if(iq>0)	//集市店铺取得店主信息
+				{
                 
-				owner=ret_txt.Substring(iq);
+					owner=ret_txt.Substring(iq);
+				}
+				else	//商城店铺取得店主信息
+				{
+					owner=ret_txt.Substring(ret_txt.IndexOf("掌\u3000\u3000柜："));
+					owner=owner.Substring(owner.IndexOf("http://"));
+				}
+				owner=owner.Substring(owner.IndexOf(">")+1);
+				owner=owner.Substring(0,owner.IndexOf("<"));
+			}catch(System.Exception er){
+				ShowLog("读取淘宝店铺["+shop+"]店主出错:"+er.Message,1);
+				return;
 			}
-			else	//商城店铺取得店主信息
-			{
-				owner=ret_txt.Substring(ret_txt.IndexOf("掌\u3000\u3000柜："));
-				owner=owner.Substring(owner.IndexOf("http://"));
-			}
-			owner=owner.Substring(owner.IndexOf(">")+1);
-			owner=owner.Substring(0,owner.IndexOf("<"));
 			wlog(owner,Application.StartupPath+"\\owner.ini");
 			//**********结束获得店主
 

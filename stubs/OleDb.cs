@@ -192,5 +192,10 @@ namespace System.Data.OleDb
 		{
 			return new SqliteDataAdapter(cmd.Make()).Fill(dataSet);
 		}
+
+		public int Fill(DataSet dataSet, string srcTable)
+		{
+			return new SqliteDataAdapter(cmd.Make()).Fill(dataSet, srcTable);
+		}
 	}
 }

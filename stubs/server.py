@@ -2,7 +2,8 @@
 """Stand-in for the outside hosts that the program names, reached as its http_proxy on 127.0.0.1:
 the licence servers srv1.example to srv5.example (ckr0.php always refuses; ver.php compares the
 version it is sent with the latest one held here), translate.google.cn (no translator: the text
-comes back as its own translation) and the shops' *.taobao.com pages, built from stubs/goods.txt.
+comes back as its own translation) and the shops' *.taobao.com pages, built from stubs/goods.txt;
+www.taobao.com is the site's own front page, not a shop.
 Usage: python3 stubs/server.py [port]   (default 8631)"""
 import os, sys, urllib.parse
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
@@ -57,6 +58,8 @@ class Handler(BaseHTTPRequestHandler):
         if host == "translate.google.cn" and url.path == "/translate_a/t":
             text = urllib.parse.unquote(body.split("q=", 1)[-1]).replace("\r", "\\r").replace("\n", "\\n")
             return self.answer(f'[["{text}","{text}","",""]],"en"]')
+        if host == "www.taobao.com":
+            return self.answer("<html><body>淘宝网</body></html>")
         if host.endswith(".taobao.com") and "search=y" in url.query and "pageNum" in query:
             return self.answer(shop_page(host, int(query["pageNum"][0])))
         if host.endswith(".taobao.com"):

@@ -83,6 +83,13 @@ namespace Taobao.Tests
 			string both = a + b;
 			Assert.All(new[] { "K1 ", "K2 ", "K3 ", "K4 " }, k => Assert.Equal(1, (both.Length - both.Replace(k, "").Length) / k.Length));
 			Assert.Equal("one two three four five six", string.Join(" ", a.Split(' ').Where(w => !w.StartsWith("K") && w != "")));
+
+			File.WriteAllText(Path.Combine(src, "d.txt"), " one two three four five");
+			App.Get<TextBox>(f, "txtKeyDestDir").Text = src;
+			App.Get<NumericUpDown>(f, "nKeyCnt").Value = 1;
+			OpenFolder(() => App.Call(f, "StartInsertKey", ".txt"));
+			string d = File.ReadAllText(Path.Combine(src, "d.txt"), Encoding.Unicode);
+			Assert.Equal("one two three four five", string.Join(" ", d.Split(' ').Where(w => !w.StartsWith("K") && w != "")));
 		}
 
 		[Fact]

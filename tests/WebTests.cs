@@ -47,6 +47,10 @@ namespace Taobao.Tests
 				Assert.Equal("http://shop1.taobao.com/", App.Get<TextBox>(edit, "txtUrl").Text);
 				App.Get<TextBox>(edit, "txtProjName").Text = "新店铺";
 				App.Click(edit, "button1_Click");
+				Project cancel = new Project(0);
+				cancel.Show();
+				App.Get<Button>(cancel, "button2").PerformClick();
+				Assert.Equal(DialogResult.Cancel, cancel.DialogResult);
 				Assert.Equal(new[] { "采集项目名称不能为空", "采集项目URL网址必须以http://开头", "采集项目[店铺]添加成功", "采集项目[店铺]修改成功", "采集项目[新店铺]修改成功" }, d.Seen);
 			}
 			Assert.Equal("新店铺", App.Scalar("select pname from proj"));
@@ -58,9 +62,11 @@ namespace Taobao.Tests
 		{
 			Form1 f = App.Fresh();
 			new DataBase().ExecuteNonQuery("insert into proj(pname,url) values('店铺','http://shop1.taobao.com/')");
+			new DataBase().ExecuteNonQuery("insert into proj(pname,url) values('首页','http://www.taobao.com/')");
 			f.Show();
 			App.Click(f, "btnStart_Click");
 			Assert.Contains("商品搜索已结束", App.Log(f));
+			Assert.Contains("读取淘宝店铺[http://www.taobao.com/]店主出错", App.Log(f));
 			Assert.Equal(7L, App.Scalar("select count(*) from goods"));
 			Assert.Equal("牛仔裤 & 腰带", App.Scalar("select gname from goods where gid='1002'"));
 			Assert.Equal("199.00元", App.Scalar("select price from goods where gid='1007'"));
