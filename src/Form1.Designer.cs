@@ -1,6 +1,6 @@
 /*
- * Form1 的窗体设计器部分：控件、托盘图标、菜单和热键，以及 Form1.cs、Form1.2.cs、Form1.3.cs
- * 调用的字段和方法（日志、注册信息、机器码、商品搜索的启动、翻译的 POST）。
+ * Form1 的窗体设计器部分：控件、托盘图标、菜单和热键，以及 Form1.cs、Form1.Keywords.cs、
+ * Form1.CodeNews.cs 调用的字段和方法（日志、注册信息、机器码、商品搜索的启动、翻译的 POST）。
  */
 using System;
 using System.Data;
