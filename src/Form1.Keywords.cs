@@ -165,25 +165,25 @@ namespace Taobao
 							keyCnt--;
 						}
 					}
-					// cnt51 counts the keywords actually picked. It can be lower than cnt when the
-					// pool ran short.
-					int cnt51 = 0;
+					// pickedCnt counts the keywords actually picked. It can be lower than cnt when
+					// the pool ran short.
+					int pickedCnt = 0;
 					for(int i = 0; i < cnt; i++)
 					{
 						if(keytext[i].Length > 0)
-							cnt51++;
+							pickedCnt++;
 					}
-					int valuecnt1;
-					// The text needs at least cnt51+1 spaces outside links, so it can be split
-					// into cnt51+1 runs with a keyword at each boundary. If there are too few,
-					// addcnt1 spaces are inserted at equal steps and the count is redone. For
+					int spaceCnt;
+					// The text needs at least pickedCnt+1 spaces outside links, so it can be
+					// split into pickedCnt+1 runs with a keyword at each boundary. If there are too
+					// few, addcnt1 spaces are inserted at equal steps and the count is redone. For
 					// example, a 100-character text with 1 space and 3 keywords gets spaces
 					// inserted at 20, 40 and 60.
 					while(true)
 					{
 						Application.DoEvents();
 						Thread.Sleep(0);
-						valuecnt1 = 0;
+						spaceCnt = 0;
 						// Runs on every loop, so any spaces inserted inside a link are hidden
 						// before the next count.
 						srctext = BeforeInsert(srctext);
@@ -192,17 +192,17 @@ namespace Taobao
 						while( ind1 >= 0)
 						{
 							restext1 = restext1.Substring(ind1 + 1);
-							valuecnt1 ++;
+							spaceCnt ++;
 							ind1 = restext1.IndexOf(" ");
 						}
 
-						if(valuecnt1 >= cnt51 + 1)
+						if(spaceCnt >= pickedCnt + 1)
 							break;
 						else
 						{
 							ShowLog("3",2);
 							//插入空格
-							int addcnt1 = cnt51 - valuecnt1 + 1;
+							int addcnt1 = pickedCnt - spaceCnt + 1;
 							int ave1 = srctext.Length/ (addcnt1 + 2);
 							for(int i = 1; i <= addcnt1; i ++)
 							{
@@ -210,14 +210,14 @@ namespace Taobao
 							}
 						}
 					}
-					// valuecnt2 is the number of spaces in each run. valuecnt3 first holds the
-					// ordinal of the space that ends each run: 10 spaces and 3 keywords give 2,
-					// and ordinals 2, 4 and 6.
-					int valuecnt2 = valuecnt1/(cnt51 + 1);
-					int[] valuecnt3 = new int[cnt51];
-					for(int i = 0; i < cnt51; i ++)
+					// spacesPerRun is the number of spaces in each run. insertPos first holds
+					// the ordinal of the space that ends each run: 10 spaces and 3 keywords give
+					// 2, and ordinals 2, 4 and 6.
+					int spacesPerRun = spaceCnt/(pickedCnt + 1);
+					int[] insertPos = new int[pickedCnt];
+					for(int i = 0; i < pickedCnt; i ++)
 					{
-						valuecnt3[i] = valuecnt2 * (i + 1);
+						insertPos[i] = spacesPerRun * (i + 1);
 					}
 					string restext2 = srctext;
 					int curpos = 0, tmpc = 0;	
@@ -225,14 +225,14 @@ namespace Taobao
 					// Walks the spaces in order and replaces each target ordinal with the
 					// character index just after that space, so each keyword lands right after a
 					// space.
-					while(indt >= 0 && tmpc < cnt51)
+					while(indt >= 0 && tmpc < pickedCnt)
 					{
 						Application.DoEvents();
 						Thread.Sleep(0);
 						curpos ++;
-						if(curpos == valuecnt3[tmpc])
+						if(curpos == insertPos[tmpc])
 						{
-							valuecnt3[tmpc] = indt + 1;
+							insertPos[tmpc] = indt + 1;
 							tmpc ++;
 						}
 						indt = restext2.IndexOf(" ",indt + 1);
@@ -240,9 +240,9 @@ namespace Taobao
 					// Inserts from the last position backwards so earlier offsets stay valid.
 					// Going forwards would shift every later offset by the length of the inserted
 					// keyword.
-					for(int j = cnt51 - 1; j >= 0; j -- )
+					for(int j = pickedCnt - 1; j >= 0; j -- )
 					{
-						srctext = srctext.Insert(valuecnt3[j], keytext[j]);
+						srctext = srctext.Insert(insertPos[j], keytext[j]);
 					}
 					// Turns the link markers back into spaces.
 					srctext = AfterInsert(srctext);

@@ -810,9 +810,9 @@ namespace Taobao
 				return;
 			}
 			string csvf=sfd.FileName;
-			StreamWriter sr=new StreamWriter(csvf,false,System.Text.Encoding.UTF8);
-			sr.WriteLine(title);
-			sr.Close();
+			StreamWriter sw=new StreamWriter(csvf,false,System.Text.Encoding.UTF8);
+			sw.WriteLine(title);
+			sw.Close();
 			this.tabCtl.SelectedTab=this.tabLog;
 			this.seq=0;
 			ProcessDir(src_dir,csvf,line);
@@ -825,7 +825,7 @@ namespace Taobao
 			long cnt_per_day=(long)this.nCntPerDay.Value;
 			ShowLog("开始读取文件夹["+src+"]下的新闻TXT文件",1);
 			string[] fs=System.IO.Directory.GetFiles(src,"*.txt");
-			StreamWriter sr=new StreamWriter(target,true,System.Text.Encoding.UTF8);
+			StreamWriter sw=new StreamWriter(target,true,System.Text.Encoding.UTF8);
 			for(int i=0;i<fs.Length;i++)
 			{
 				string file=fs[i];
@@ -843,7 +843,7 @@ namespace Taobao
 				string title=(reader.ReadLine()??"").Replace(",","").Replace("\"","");
 				string content="\""+reader.ReadToEnd().Replace("\"","\"\"")+"\"";
 				reader.Close();
-				sr.WriteLine(line.Replace("{日期}",dt.ToString("yyyy-M-d")).Replace("{标题}",title).Replace("{内容}",content));
+				sw.WriteLine(line.Replace("{日期}",dt.ToString("yyyy-M-d")).Replace("{标题}",title).Replace("{内容}",content));
 				seq++;
 				if(seq%cnt_per_day==0)
 				{
@@ -857,7 +857,7 @@ namespace Taobao
 					}
 				}				
 			}
-			sr.Close();
+			sw.Close();
 			if(this.ckAllDir.Checked)
 			{
 				string[] subdirs=System.IO.Directory.GetDirectories(src);
