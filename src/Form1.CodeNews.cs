@@ -191,11 +191,10 @@ namespace Taobao
             }
             str1 = str1.Replace("\\n", "\n").Replace("\\r", "\r");
 
-            string srcStrs = str1;
             string strs = "";
             // Each translated line is converted on its own, and empty pieces from CRLF breaks are
             // skipped.
-            foreach (string src2 in srcStrs.Split(new char[] { '\n', '\r' }))
+            foreach (string src2 in str1.Split(new char[] { '\n', '\r' }))
             {
                 string str2 = src2.Trim();
                 if (str2.Length > 0)
@@ -477,8 +476,7 @@ namespace Taobao
         /// </summary>
         private string[] NewsGetRealLine(string src1)
         {
-            string t1 = src1;
-            string[] s1 = t1.Split(new char[] { '\n' });
+            string[] s1 = src1.Split(new char[] { '\n' });
             int cnt = 0;
             for (int i1=0;i1<s1.Length;i1++)
             {

@@ -219,9 +219,8 @@ namespace Taobao
 					{
 						insertPos[i] = spacesPerRun * (i + 1);
 					}
-					string restext2 = srctext;
 					int curpos = 0, tmpc = 0;	
-					int indt = restext2.IndexOf(" ");
+					int indt = srctext.IndexOf(" ");
 					// Walks the spaces in order and replaces each target ordinal with the
 					// character index just after that space, so each keyword lands right after a
 					// space.
@@ -235,7 +234,7 @@ namespace Taobao
 							insertPos[tmpc] = indt + 1;
 							tmpc ++;
 						}
-						indt = restext2.IndexOf(" ",indt + 1);
+						indt = srctext.IndexOf(" ",indt + 1);
 					}
 					// Inserts from the last position backwards so earlier offsets stay valid.
 					// Going forwards would shift every later offset by the length of the inserted
@@ -293,8 +292,7 @@ namespace Taobao
 		/// </summary>
 		public string AfterInsert(string instr)
 		{
-			string restr = instr.Replace("|||||", " ");
-			return restr;
+			return instr.Replace("|||||", " ");
 		}
 
 		private void button4_Click(object sender, System.EventArgs e)
@@ -892,7 +890,7 @@ namespace Taobao
 
 			//生成gmail算法
 			Thread th1 = new Thread(new ParameterizedThreadStart(ProcessGmail));
-			th1.Start((object)destpath);
+			th1.Start(destpath);
 		}
 		private void ProcessGmail(object odest)
 		{
@@ -973,7 +971,7 @@ namespace Taobao
 			for(int ti = 0; ti < src1.Length; ti ++)
 			{
 				char tchar = src1[ti];
-				int tchar1 = (int)tchar;
+				int tchar1 = tchar;
 				if(tchar1 < 128 && tchar != ' ')
 				{
 					des1 = des1 + tchar;
@@ -997,10 +995,6 @@ namespace Taobao
 			string src2 = "";
 			string suff1 = "";
 			int pos1 = src1.IndexOf(">{");
-			if(pos1 < 0)
-			{
-				pos1 = src1.IndexOf(">{");
-			}
 			if(pos1 > 0)
 			{
 				pre1 = src1.Substring(0, pos1 + 2);

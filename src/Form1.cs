@@ -508,8 +508,6 @@ namespace Taobao
 
 			iq=ret_txt.LastIndexOf("查看所有宝贝");
 			if(iq<1)
-				iq=ret_txt.LastIndexOf("查看所有宝贝");
-			if(iq<1)
 				iq=ret_txt.LastIndexOf("?search=y");
 			if(iq<1)
 			{
@@ -746,8 +744,6 @@ namespace Taobao
 				MessageBox.Show(this,"标题行字段数应与每行数据字段数一致");
 				return;
 			}
-			DateTime dt=this.dtp.Value;
-			long cnt_per_day=(long)this.nCntPerDay.Value;
 			string src_dir=this.txtSrcDir.Text;
 			if(src_dir.Length<2)
 			{
